@@ -1,0 +1,46 @@
+using Cricket.App.Controls;
+using Cricket.App.Services;
+using Cricket.App.Utilities;
+using Cricket.App.ViewModels;
+using Cricket.App.ViewModels.Items;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Cricket.App
+{
+    public partial class App : Application
+    {
+        public App()
+        {
+            InitializeComponent();
+        }
+
+        // Empty spacer row whose height follows the item's Height.
+        internal static DataTemplate CreateBlankTemplate()
+        {
+            // The factory runs per created row, so every row gets its own grid bound to that row's
+            // item.
+            return new DataTemplate(() =>
+            {
+                var grid = new Grid();
+                grid.SetBinding(VisualElement.HeightRequestProperty, new Binding(nameof(BlankViewModel.Height)));
+                return grid;
+            });
+        }
+
+        // Advertising banner row.
+        internal static DataTemplate CreateAdTemplate()
+        {
+            return new DataTemplate(() =>
+            {
+                var adView = new AdControlView();
+                // String paths: the row's item must expose HeightRequest, PlacementId and Size, or
+                // that binding silently stays unset.
+                adView.SetBinding(VisualElement.HeightRequestProperty, new Binding("HeightRequest"));
+                adView.SetBinding(AdControlView.PlacementIdProperty, new Binding("PlacementId"));
+                adView.SetBinding(AdControlView.SizeProperty, new Binding("Size"));
+                return adView;
+            });
+        }
+    }
+}

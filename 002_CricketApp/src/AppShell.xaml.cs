@@ -1,0 +1,16 @@
+using Cricket.App.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Cricket.App
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class AppShell : Shell
+    {
+        public AppShell()
+        {
+            // Throws if PrimaryColor or the font and glyph keys are missing from outer resources.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace Cricket.App.Converters
+{
+    /// <summary>
+    /// Shows an asterisk for true and nothing for false.
+    /// </summary>
+    public class BoolToStarConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // Throws unless the binding target type is bool.
+            if (targetType != typeof(bool))
+            {
+                throw new InvalidOperationException("targetType");
+            }
+
+            // A null or non-bool value throws here.
+            var b = (bool)value;
+
+            return b ? "*" : string.Empty;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Cricket.App.ViewModels.Items
+{
+    /// <summary>
+    /// Empty row type with no data.
+    /// </summary>
+    public class BowlerHeaderViewModel
+    {
+    }
+}
