@@ -2,9 +2,6 @@ using System;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using Au.Com.Cricket.ApiV2;
-using Cricket.App.Networking;
-using Cricket.App.ViewModels.Briefs;
-using Cricket.App.ViewModels.Details;
 using Cricket.App.ViewModels.Items;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -15,7 +12,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Cricket.App
 {
-    [XamlFilePath("App.xaml")]
     public partial class App : Application
     {
         /// <summary>

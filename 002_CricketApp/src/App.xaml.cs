@@ -1,9 +1,10 @@
+using System;
 using Cricket.App.Controls;
 using Cricket.App.Services;
-using Cricket.App.Utilities;
 using Cricket.App.ViewModels;
 using Cricket.App.ViewModels.Items;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace Cricket.App
@@ -13,7 +14,25 @@ namespace Cricket.App
         public App()
         {
             InitializeComponent();
+
+            // App.xaml holds these templates empty; their content is built in code.
+            Join("BlankTemplate", CreateBlankTemplate());
+            Join("AdControlViewTemplate", CreateAdTemplate());
+            Join("MatchTemplate", new ag().LoadDataTemplate);
+            Join("SeriesHeaderTemplate", CreateSeriesHeaderTemplate());
+            Join("SeriesTemplate", SeriesItemTemplate);
+            Join("ProgressTemplate", LoadProgressTemplate());
+            Join("TitleHeaderTemplate", LoadTitleHeaderTemplate());
+            Join("NoDataControlTemplate", LoadNoContentFoundTemplate());
+
+            Startup.Init();
+            MainPage = new AppShell();
         }
+
+        // The templates are already held by the selectors, so each gets its loader in place.
+        private void Join(string key, DataTemplate template) => Join(key, ((IDataTemplate)template).LoadTemplate);
+
+        private void Join(string key, Func<object> loader) => ((IDataTemplate)Resources[key]).LoadTemplate = loader;
 
         // Empty spacer row whose height follows the item's Height.
         internal static DataTemplate CreateBlankTemplate()

@@ -11,6 +11,10 @@ namespace Cricket.App
         {
             // Throws if PrimaryColor or the font and glyph keys are missing from outer resources.
             InitializeComponent();
+
+            Routing.RegisterRoute(nameof(MatchPage), typeof(MatchPage));
+            Routing.RegisterRoute(nameof(MatchesTabPage), typeof(MatchesTabPage));
+            Routing.RegisterRoute(nameof(TermsPage), typeof(TermsPage));
         }
     }
 }

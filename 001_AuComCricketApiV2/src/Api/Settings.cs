@@ -27,7 +27,8 @@ namespace Au.Com.Cricket.ApiV2.Api
 
     public Settings(string baseUrl = "https://apiv2.cricket.com.au/")
     {
-      BaseUrl = baseUrl;
+      // CRICKET_API_BASE_URL, when set, points the client at another server.
+      BaseUrl = System.Environment.GetEnvironmentVariable("CRICKET_API_BASE_URL") ?? baseUrl;
     }
 
     public string BaseUrl { get; }

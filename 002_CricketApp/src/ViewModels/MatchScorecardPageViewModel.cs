@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Au.Com.Cricket.ApiV2.Responses;
-using Cricket.App.Annotations;
 using Cricket.App.Helpers;
 using Cricket.App.Services;
 using Cricket.App.ViewModels.Items;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Au.Com.Cricket.ApiV2.Responses.Competitions;
-using Cricket.App.Annotations;
 using Cricket.App.Helpers;
 using Cricket.App.Services;
 using Cricket.App.ViewModels.Items;

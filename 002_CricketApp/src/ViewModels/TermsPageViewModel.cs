@@ -1,4 +1,3 @@
-using Cricket.App.Annotations;
 using Xamarin.Forms;
 
 namespace Cricket.App.ViewModels

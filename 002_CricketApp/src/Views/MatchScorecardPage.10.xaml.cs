@@ -7,6 +7,8 @@ namespace Cricket.App.Views
     {
         private sealed partial class ay
         {
+            internal object[] parentValues;
+
             /// <summary>
             /// Builds one bowler row as a fresh Grid on every call, so each row gets its own labels
             /// and bindings against that row's data context.

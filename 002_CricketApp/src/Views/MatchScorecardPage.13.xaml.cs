@@ -2,12 +2,10 @@ using Cricket.App.ViewModels;
 using Cricket.App.ViewModels.Items;
 using System.Net.Http;
 using Xamarin.Forms;
-using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using Xamarin.Forms.Xaml;
 
 namespace Cricket.App.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MatchScorecardPage : ContentPage
     {
         private static DataTemplate CreateBowlerStatsTemplate()

@@ -7,6 +7,8 @@ namespace Cricket.App.Views
   {
     private sealed partial class InningBattingStatsTemplate
     {
+      internal object[] parentValues;
+
       /// <summary>
       /// Builds one innings card: a header row, the bound batter rows, the extras breakdown and the
       /// innings total, all inside a styled Frame; the data context is expected to expose Batters,
@@ -157,7 +159,7 @@ namespace Cricket.App.Views
         {
           // IsResourcesCreated is checked first so the lookup does not force an empty resource
           // dictionary to be created on every parent it passes.
-          if (parent is IResourcesProvider provider && provider.IsResourcesCreated && provider.Resources.TryGetValue(key, out object value))
+          if (parent is VisualElement element && element.Resources != null && element.Resources.TryGetValue(key, out object value))
             return value;
           if (parent is ResourceDictionary dictionary && dictionary.TryGetValue(key, out object entry))
             return entry;

@@ -1,16 +1,13 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Au.Com.Cricket.ApiV2.Exceptions;
 using Cricket.App.ViewModels;
 using Cricket.App.ViewModels.Items;
-using Cricket.App.Views.Items;
 
 namespace Cricket.App.Views
 {
     /// <summary>
     /// The scorecard page of a match
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MatchScorecardPage : ContentPage
     {
         /// <summary>

@@ -3,14 +3,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Cricket.App.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MatchScorecardPage : ContentPage
     {
-        public MatchScorecardPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateInningBowlingStatsTemplate()
         {
             return new DataTemplate(() =>

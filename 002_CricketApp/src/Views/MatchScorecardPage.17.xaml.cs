@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 namespace Cricket.App.Views
 {
     /// <summary>  A match scorecard page. </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MatchScorecardPage : ContentPage
     {
         /// <summary>  Creates the binding of a bowler list to the bowlers of an inning. </summary>

@@ -13,6 +13,8 @@ namespace Cricket.App.Views
     {
         private sealed partial class bc
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var root = new Grid();

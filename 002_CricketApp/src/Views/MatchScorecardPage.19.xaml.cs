@@ -5,11 +5,9 @@ using Cricket.App.ViewModels;
 using Cricket.App.ViewModels.Items;
 using Cricket.App.Views;
 using Xamarin.Essentials;
-using Cricket.App.Config;
 
 namespace Cricket.App.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MatchScorecardPage : ContentPage
     {
         

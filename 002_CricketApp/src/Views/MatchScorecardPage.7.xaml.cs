@@ -7,6 +7,8 @@ namespace Cricket.App.Views
 	{
 		sealed partial class aw
 		{
+			internal object[] parentValues;
+
 			/// <summary>
 			/// Builds a fresh row Grid on every call, so rows never share views. Columns: batter
 			/// name and how-out, runs, balls, fours, sixes, strike rate.

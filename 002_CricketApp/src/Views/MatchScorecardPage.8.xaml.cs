@@ -7,6 +7,8 @@ namespace Cricket.App.Views {
 
         private sealed partial class BatterStatsTemplate {
 
+            internal object[] parentValues;
+
             internal object LoadDataTemplate() {
                 Grid grid = new Grid();
                 grid.Padding = (Thickness)FindResource("ItemPadding");

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Cricket.App.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MatchScorecardPage : ContentPage
     {
         private static DataTemplate CreateBatterStatsTemplate()

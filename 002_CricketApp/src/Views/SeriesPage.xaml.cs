@@ -1,18 +1,12 @@
-#pragma warning disable CS0105
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Cricket.App.Helpers;
 using Cricket.App.ViewModels;
 using Cricket.App.ViewModels.Items;
-[assembly: global::Xamarin.Forms.Xaml.XamlResourceIdAttribute("Cricket.App.Views.SeriesPage.xaml", "Views/SeriesPage.xaml", typeof(global::Cricket.App.Views.SeriesPage))]
 
 namespace Cricket.App.Views {
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\SeriesPage.xaml")]
     public partial class SeriesPage : global::Xamarin.Forms.ContentPage {
-        
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private global::Xamarin.Forms.CollectionView CollectionView;
         
         public SeriesPageViewModel PageViewModel { get; }
 
@@ -49,12 +43,6 @@ namespace Cricket.App.Views {
                 // Un-select the item
                 collectionView.SelectedItem = null;
             }
-        }
-        
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent() {
-            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(SeriesPage));
-            CollectionView = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.CollectionView>(this, "CollectionView");
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Au.Com.Cricket.ApiV2.Helpers;
 
 using Newtonsoft.Json;
 

@@ -1,4 +1,3 @@
-using Au.Com.Cricket.ApiV2.Helpers;
 
 using Newtonsoft.Json;
 

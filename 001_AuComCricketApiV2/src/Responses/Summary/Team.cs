@@ -1,6 +1,5 @@
 using System;
 
-using Au.Com.Cricket.ApiV2.Helpers;
 
 using Newtonsoft.Json;
 

@@ -1,5 +1,4 @@
 using Au.Com.Cricket.ApiV2.Responses.Scorecards;
-using Cricket.App.Annotations;
 
 namespace Cricket.App.ViewModels.Items
 {

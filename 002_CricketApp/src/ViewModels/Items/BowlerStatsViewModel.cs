@@ -1,6 +1,5 @@
 using System;
 using Au.Com.Cricket.ApiV2.Responses.Summary;
-using Cricket.App.Annotations;
 
 namespace Cricket.App.ViewModels.Items
 {

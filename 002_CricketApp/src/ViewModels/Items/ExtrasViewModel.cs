@@ -1,4 +1,3 @@
-using Cricket.App.Annotations;
 
 namespace Cricket.App.ViewModels.Items
 {

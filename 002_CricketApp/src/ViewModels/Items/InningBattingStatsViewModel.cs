@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using Au.Com.Cricket.ApiV2.Responses.Scorecards;
-using Cricket.App.Annotations;
 using Cricket.App.ViewModels.Items;
 
 namespace Cricket.App.ViewModels.Items
