@@ -104,10 +104,12 @@ namespace Xamarin.Facebook.Ads
         /// <summary>
         /// The user taps the banner; only a banner on show takes taps.
         /// </summary>
-        public void PerformClick()
+        public override bool PerformClick()
         {
-            if (State == "shown")
-                Click?.Invoke(this, EventArgs.Empty);
+            if (State != "shown")
+                return false;
+            Click?.Invoke(this, EventArgs.Empty);
+            return true;
         }
 
         public override string ToString() => $"[ad {PlacementId}, {AdSize.Name}: {State}]";

@@ -21,7 +21,7 @@ namespace Cricket.App.UnitTests
 
         public ApiTests(StandIn standIn)
         {
-            Environment.SetEnvironmentVariable("CRICKET_API_BASE_URL", standIn.Url);
+            standIn.Reset();
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Xunit;
 
@@ -17,15 +18,30 @@ namespace Cricket.App.UnitTests
         public StandIn()
         {
             DataFile = Path.GetTempFileName();
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "data.json"), DataFile, true);
             _server = StandInServer.Build(new[] { "--urls", "http://127.0.0.1:0", "--data", DataFile });
             _server.StartAsync().GetAwaiter().GetResult();
             Url = _server.Urls.First();
-            Environment.SetEnvironmentVariable("CRICKET_API_BASE_URL", Url);
+            Reset();
             Startup.Init();
         }
 
         public string DataFile { get; }
+
+        /// <summary>
+        /// Changes the data the server answers from; Reset puts the shipped data back.
+        /// </summary>
+        public void Edit(Action<JsonNode> change)
+        {
+            var data = JsonNode.Parse(File.ReadAllText(DataFile));
+            change(data);
+            File.WriteAllText(DataFile, data.ToJsonString());
+        }
+
+        public void Reset()
+        {
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "data.json"), DataFile, true);
+            Environment.SetEnvironmentVariable("CRICKET_API_BASE_URL", Url);
+        }
 
         public string Url { get; }
 

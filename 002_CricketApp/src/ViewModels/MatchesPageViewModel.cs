@@ -161,13 +161,17 @@ namespace Cricket.App.ViewModels
         {
             Items.StartUpdates();
 
-            Items.Add(BlankViewModel.Six);
+            // A tab with no matches keeps no spacers either, so that its empty view shows.
+            if (_matchGroups.Any())
+            {
+                Items.Add(BlankViewModel.Six);
 
-            foreach (var matchGroup in _matchGroups)
-            foreach (var match in matchGroup)
-                Items.Add(match);
+                foreach (var matchGroup in _matchGroups)
+                foreach (var match in matchGroup)
+                    Items.Add(match);
 
-            Items.Add(BlankViewModel.Six);
+                Items.Add(BlankViewModel.Six);
+            }
 
             Items.FinishUpdates();
         }

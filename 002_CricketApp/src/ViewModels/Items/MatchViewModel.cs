@@ -122,8 +122,7 @@ namespace Cricket.App.ViewModels.Items
             Umpires = stringBuilder.ToString();
 
             var referee = response.Fixture.Officials.FirstOrDefault(o => o.UmpireType == "MatchReferee");
-            // Without a referee this leaves a single space, not null.
-            Referee = referee?.FirstName + " " + referee?.LastName;
+            Referee = referee == null ? null : referee.FirstName + " " + referee.LastName;
 
             var homeTeamScores = new List<ScoreViewModel>();
 
