@@ -143,7 +143,7 @@ namespace Xamarin.Forms
 
         public void OpenUriAction(Uri uri) => throw new NotSupportedException();
 
-        public void QuitApplication() => _phone.Dispose();
+        public void QuitApplication() => throw new NotSupportedException();
     }
 }
 
