@@ -37,7 +37,7 @@ namespace Android
         private readonly List<(string Title, string Message, string[] Buttons, Action<int> Answer)> _dialogs = new List<(string, string, string[], Action<int>)>();
         private readonly List<Action> _targets = new List<Action>();
         private readonly ConditionalWeakTable<VisualElement, IVisualElementRenderer> _renderers = new ConditionalWeakTable<VisualElement, IVisualElementRenderer>();
-        private readonly ConditionalWeakTable<CollectionView, Dictionary<object, View>> _itemViews = new ConditionalWeakTable<CollectionView, Dictionary<object, View>>();
+        private readonly ConditionalWeakTable<CollectionView, Dictionary<int, (object Item, View View)>> _itemViews = new ConditionalWeakTable<CollectionView, Dictionary<int, (object, View)>>();
         private readonly List<Exception> _crashes = new List<Exception>();
         private Timer _clockPump;
         private TimeSpan _now;
@@ -420,14 +420,15 @@ namespace Android
             for (var index = 0; index < items.Count; index++)
             {
                 var item = items[index];
-                var key = (index, item);
-                if (!views.TryGetValue(key, out var view))
+                // A position keeps its view while it holds the same item, as a recycled row would.
+                var view = views.TryGetValue(index, out var held) && held.Item == item ? held.View : null;
+                if (view == null)
                 {
                     var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
                     view = (View)template.CreateContent();
                     view.Parent = list;
                     view.BindingContext = item;
-                    views[key] = view;
+                    views[index] = (item, view);
                 }
                 var itemLines = Lines(view);
                 if (itemLines.Count == 0)
