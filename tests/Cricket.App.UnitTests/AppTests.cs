@@ -179,6 +179,14 @@ namespace Cricket.App.UnitTests
 
             _server.Reset();
             Launch();
+            _server.Edit(data => data["fixtures"].AsArray().RemoveAt(0));
+            Assert.EndsWith("-- Oops! --\nSomething went wrong.\n1. OK", _phone.Perform("1"));
+            _phone.Perform("1");
+            Assert.StartsWith("== Crickania ==\n[Matches]", _phone.Perform("back"));
+            _phone.Dispose();
+
+            _server.Reset();
+            Launch();
             _phone.Perform("Series");
             _phone.Perform("3");
             Assert.EndsWith("Completed | [Live] | Upcoming\nNo data available.", _phone.Perform("Live"));

@@ -58,9 +58,11 @@ namespace Cricket.App.Services
                 // Asks for up to 10 upcoming, 20 in-progress and 10 completed fixtures.
                 var request = new CricketApiRequests.FixturesRequest { UpcomingFixturesCount = 10, InProgressFixturesCount = 20, CompletedFixturesCount = 10 };
                 var response = await _fixturesApi.GetAsync(request, new CancellationToken());
+                if (response.ResponseError)
+                {
+                    throw new Exception();
+                }
 
-                // This call and the overview call do not check ResponseError, so they can report
-                // Success for an error response.
                 return new Tuple<State, CricketApiResponses.FixturesResponse>(State.Success, response);
             }
             catch (Exception)
@@ -75,6 +77,10 @@ namespace Cricket.App.Services
             {
                 var request = new CricketApiRequests.FixtureRequest { FixtureId = matchId };
                 var response = await _fixturesApi.GetAsync(request, new CancellationToken());
+                if (response.ResponseError)
+                {
+                    throw new Exception();
+                }
 
                 return new Tuple<State, CricketApiResponses.SummaryResponse>(State.Success, response);
             }
