@@ -73,7 +73,7 @@ namespace Cricket.App.UnitTests
             Assert.DoesNotContain("2. [", overview);
             _phone.Perform("back");
             _phone.Perform("Live");
-            Assert.Contains("RRG  102-2 (21.3)\n2. [....................]\n3. Information", _phone.Perform("1"));
+            Assert.Contains("RRG  102-2 (21.3)\n2. [####################]\n3. Information", _phone.Perform("1"));
         }
 
         [Fact]
@@ -100,7 +100,7 @@ namespace Cricket.App.UnitTests
             Launch();
             _phone.Perform("Live");
             _phone.Perform("1");
-            Assert.Contains("1. 1st  RRG\n   102-2 (21.3)\n2. [....................]\n3. Batting\n4. Player  R  B  4's  6's  S/R\n" +
+            Assert.Contains("1. 1st  RRG\n   102-2 (21.3)\n2. [####################]\n3. Batting\n4. Player  R  B  4's  6's  S/R\n" +
                 "   Mia Thorne  44  51  5  0  86.27\n   c Marsh b Frost\n   Jack Reid*  30  36  3  0  83.33\n", _phone.Perform("Scorecard"));
 
             Assert.EndsWith("-- Choose --\n1. 1st  RRG\n2. 1st  CCS\n3. Cancel", _phone.Perform("1"));
@@ -116,10 +116,9 @@ namespace Cricket.App.UnitTests
             Launch();
             _phone.Perform("Live");
             _phone.Perform("1");
-            // The bar starts empty, so the first tick reloads at once and fills it.
-            Assert.Contains("2. [####################]", _phone.AdvanceTime(TimeSpan.FromMilliseconds(10)));
             _server.Edit(data => data["fixtures"][1]["innings"][1]["runsScored"] = 110);
 
+            // The bar starts full, so the page reloads only once it has run down.
             var partway = _phone.AdvanceTime(TimeSpan.FromSeconds(20));
             var later = _phone.AdvanceTime(TimeSpan.FromSeconds(31));
 
@@ -150,6 +149,11 @@ namespace Cricket.App.UnitTests
             Assert.StartsWith("== Harbour Bash League ==\nMatches | [Series] | Settings\n[Completed] | Live | Upcoming\n1. T20", competition);
             Assert.DoesNotContain("2. ", competition);
             Assert.Contains("Harbour Bash League - Match 3", _phone.Perform("Upcoming"));
+
+            // A competition with no fixtures at all is no error.
+            _server.Edit(data => data["fixtures"].AsArray().Where(f => (long)f["competitionId"] == 201).ToList().ForEach(f => data["fixtures"].AsArray().Remove(f)));
+            _phone.Perform("back");
+            Assert.EndsWith("[Completed] | Live | Upcoming\nNo data available.", _phone.Perform("3"));
         }
 
         [Fact]

@@ -70,6 +70,11 @@ namespace Cricket.App.UnitTests
         [InlineData(null, "")]
         public void IsOnStrikeToSign(bool? value, string expected) => Assert.Equal(expected, Convert(new IsOnStrikeToSignConverter(), value));
 
+        [Theory]
+        [InlineData(true, "*")]
+        [InlineData(false, "")]
+        public void BoolToStar(bool value, string expected) => Assert.Equal(expected, Convert(new BoolToStarConverter(), value));
+
         [Fact]
         public void IsBattingToTextColor_UsesThePrimaryColourWhileBatting()
         {

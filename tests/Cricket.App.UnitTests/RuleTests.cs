@@ -131,6 +131,12 @@ namespace Cricket.App.UnitTests
             Assert.Equal(new[] { "P4", "P3" }, viewModel.Bowling.Select(b => b.Name));
         }
 
+        [Fact]
+        public void Scorecard_WithoutAnInningsListHasNoInnings()
+        {
+            Assert.Null(new ScorecardViewModel(new ScorecardResponse { Fixture = new Scorecards.Fixture() }).Innings);
+        }
+
         [Theory]
         [InlineData(1, "1st  CCS")]
         [InlineData(2, "1st  CCS")]
@@ -175,6 +181,10 @@ namespace Cricket.App.UnitTests
             list.Add("r");
             list.FinishUpdates();
             Assert.Equal(new[] { "p", "q", "r" }, list);
+
+            list.Clear();
+            list.Add("z");
+            Assert.Equal(new[] { "z" }, list);
 
             list.StartUpdates();
             list.FinishUpdates();

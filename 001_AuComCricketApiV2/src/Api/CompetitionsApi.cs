@@ -97,14 +97,14 @@ namespace Au.Com.Cricket.ApiV2.Api
                 if (!response.ResponseError)
                 {
                     // Upcoming fixtures take precedence over in-progress ones, then completed
-                    // ones. If all three lists are empty, indexing CompletedFixtures throws.
+                    // ones. If all three lists are empty, Competition stays null.
                     if (response.UpcomingFixtures.Any())
                         response.Competition = response.UpcomingFixtures[0].Competition;
                     else
                     {
                         if (response.InProgressFixtures.Any())
                             response.Competition = response.InProgressFixtures[0].Competition;
-                        else response.Competition = response.CompletedFixtures[0].Competition;
+                        else response.Competition = response.CompletedFixtures.FirstOrDefault()?.Competition;
                     }
                 }
                 return response;

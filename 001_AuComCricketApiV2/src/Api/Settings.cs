@@ -34,8 +34,8 @@ namespace Au.Com.Cricket.ApiV2.Api
     public string BaseUrl { get; }
 
     public void SetDefaultHeaders(HttpRequestMessage request) {
-      // The Host header stays fixed even when BaseUrl points to another server.
-      request.Headers.Host = "apiv2.cricket.com.au";
+      // The Host header names the server that BaseUrl points to.
+      request.Headers.Host = new System.Uri(BaseUrl).Authority;
       request.Headers.AcceptLanguage.TryParseAdd("en-US;q=1.0");
       request.Headers.Accept.TryParseAdd("*/*");
       request.Headers.Connection.TryParseAdd("keep-alive");

@@ -11,8 +11,8 @@ namespace Cricket.App.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Throws unless the binding target type is bool.
-            if (targetType != typeof(bool))
+            // Throws unless the binding target type is string.
+            if (targetType != typeof(string))
             {
                 throw new InvalidOperationException("targetType");
             }

@@ -47,6 +47,12 @@ namespace Cricket.App.Helpers
         /// </summary>
         protected override void InsertItem(int index, T item)
         {
+            // A Clear or Remove since StartUpdates may have left the cursor past the end.
+            if (_index > Count)
+            {
+                _index = Count;
+            }
+
             // Replacing an existing slot sends a Replace change, which lets bound views keep that
             // row.
             if (_index < Count)

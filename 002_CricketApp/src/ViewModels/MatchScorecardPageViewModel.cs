@@ -84,10 +84,11 @@ namespace Cricket.App.ViewModels
             // innings share a number.
             var batterStatsViewModels =
                 inningNumber == null
-                    ? scorecard.Innings.FirstOrDefault()
-                    : scorecard.Innings.SingleOrDefault(x => x.InningNumber.Equals(inningNumber.Value));
+                    ? scorecard.Innings?.FirstOrDefault()
+                    : scorecard.Innings?.SingleOrDefault(x => x.InningNumber.Equals(inningNumber.Value));
 
-            // An unknown innings number gives an empty list, so the view ends up with no rows.
+            // An unknown innings number, or no innings list, gives an empty list, so the view ends
+            // up with no rows.
             if (batterStatsViewModels == null)
             {
                 return items;

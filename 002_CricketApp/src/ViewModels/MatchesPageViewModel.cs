@@ -77,12 +77,11 @@ namespace Cricket.App.ViewModels
                                     throw new ArgumentOutOfRangeException();
                             }
 
-                            // Grouped by local day of year, so the same date in different years
-                            // falls into one group: 5 Jan 2023 and 5 Jan 2024 both have key 5. The
+                            // Grouped by local date, so each day of each year is its own group. The
                             // query is lazy and runs when UpdateItems enumerates it.
                             _matchGroups = fixtures
                                 .Select(ms => new MatchViewModel(ms))
-                                .GroupBy(m => m.StartDateTime.ToLocalTime().DayOfYear);
+                                .GroupBy(m => m.StartDateTime.ToLocalTime().Date);
 
                             Device.BeginInvokeOnMainThread(() =>
                             {
@@ -129,13 +128,13 @@ namespace Cricket.App.ViewModels
 
                             _matchGroups = fixtures
                                 .Select(ms => new MatchViewModel(ms))
-                                .GroupBy(m => m.StartDateTime.ToLocalTime().DayOfYear);
+                                .GroupBy(m => m.StartDateTime.ToLocalTime().Date);
 
                             Device.BeginInvokeOnMainThread(() =>
                             {
                                 // Only series mode renames the shared tab page, using the
                                 // competition name.
-                                _tabPageViewModel.Title = response.Competition.Name;
+                                _tabPageViewModel.Title = response.Competition?.Name;
                                 UpdateItems();
                                 IsRefreshing = false;
                             });

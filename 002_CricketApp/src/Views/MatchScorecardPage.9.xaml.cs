@@ -20,7 +20,7 @@ namespace Cricket.App.Views
 
                 // Batter on strike
                 var onStrikeLabel = new Label { IsVisible = false };
-                onStrikeLabel.SetBinding(Label.TextProperty, nameof(BatterStatsViewModel.Name));
+                onStrikeLabel.SetBinding(Label.TextProperty, nameof(BatterStatsViewModel.IsOnStrike), converter: new Converters.IsOnStrikeToSignConverter());
                 onStrikeLabel.Triggers.Add(new DataTrigger(typeof(Label))
                 {
                     Binding = new Binding(nameof(BatterStatsViewModel.IsOnStrike)),

@@ -13,7 +13,7 @@ namespace Cricket.App.ViewModels.Items
         private readonly CustomTimer _timer;
         private readonly BaseViewModel _viewModel;
 
-        private double _progress;
+        private double _progress = 1;
 
         public ProgressViewModel(BaseViewModel viewModel)
         {

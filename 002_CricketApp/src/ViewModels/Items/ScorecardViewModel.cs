@@ -13,6 +13,12 @@ namespace Cricket.App.ViewModels.Items
     {
         public ScorecardViewModel(ScorecardResponse response)
         {
+            // A scorecard without an innings list leaves Innings null.
+            if (response.Fixture.Innings == null)
+            {
+                return;
+            }
+
             // Innings whose batting team id matches neither home nor away are left out.
             var innings =
                 from inningHome in response.Fixture.Innings.Where(i => i.BattingTeamId == response.Fixture.HomeTeamId)
