@@ -18,7 +18,7 @@ namespace Cricket.App
             // App.xaml holds these templates empty; their content is built in code.
             Join("BlankTemplate", CreateBlankTemplate());
             Join("AdControlViewTemplate", CreateAdTemplate());
-            Join("MatchTemplate", new ag().LoadDataTemplate);
+            Join("MatchTemplate", new MatchTemplate().LoadDataTemplate);
             Join("SeriesHeaderTemplate", CreateSeriesHeaderTemplate());
             Join("SeriesTemplate", SeriesItemTemplate);
             Join("ProgressTemplate", LoadProgressTemplate());

@@ -24,16 +24,16 @@ namespace Cricket.App.Views
             InitializeComponent();
 
             // The XAML holds these templates empty; their content is built by the loaders in the
-            // numbered parts of this class, which look resources up in this page first.
+            // other parts of this class, which look resources up in this page first.
             var parentValues = new object[] { this };
-            Join("BowlerHeaderTemplate", new av().LoadDataTemplate);
-            Join("BatterStatsEvenTemplate", new aw { parentValues = parentValues }.LoadDataTemplate);
+            Join("BowlerHeaderTemplate", new BowlerHeaderTemplate().LoadDataTemplate);
+            Join("BatterStatsEvenTemplate", new BatterStatsEvenTemplate { parentValues = parentValues }.LoadDataTemplate);
             Join("BatterStatsUnevenTemplate", new BatterStatsTemplate { parentValues = parentValues }.LoadDataTemplate);
-            Join("BowlerStatsEvenTemplate", new ay { parentValues = parentValues }.LoadDataTemplate);
+            Join("BowlerStatsEvenTemplate", new BowlerStatsEvenTemplate { parentValues = parentValues }.LoadDataTemplate);
             Join("BowlerStatsUnevenTemplate", CreateBowlerStatsRow);
             Join("InningBattingStatsTemplate", new InningBattingStatsTemplate { parentValues = parentValues }.LoadDataTemplate);
             Join("InningBowlingStatsTemplate", ((IDataTemplate)CreateInningBowlingStatsTemplate()).LoadTemplate);
-            Join("InningHeaderTemplate", new bc { parentValues = parentValues }.LoadDataTemplate);
+            Join("InningHeaderTemplate", new InningHeaderTemplate { parentValues = parentValues }.LoadDataTemplate);
         }
 
         private void Join(string key, Func<object> loader) => ((IDataTemplate)Resources[key]).LoadTemplate = loader;

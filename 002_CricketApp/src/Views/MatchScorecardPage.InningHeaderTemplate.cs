@@ -11,7 +11,7 @@ namespace Cricket.App.Views
 {
     public partial class MatchScorecardPage : ContentPage
     {
-        private sealed partial class bc
+        private sealed partial class InningHeaderTemplate
         {
             internal object[] parentValues;
 

@@ -10,7 +10,7 @@ namespace Cricket.App
 		/// <summary>
 		/// Class building the match card data template.
 		/// </summary>
-		private sealed partial class ag
+		private sealed partial class MatchTemplate
 		{
 			/// <summary>
 			/// Function to construct the match card, returning <see cref="object" />.

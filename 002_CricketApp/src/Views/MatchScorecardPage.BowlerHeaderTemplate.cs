@@ -2,7 +2,7 @@ using Xamarin.Forms;
 
 namespace Cricket.App.Views {
 	public partial class MatchScorecardPage : ContentPage {
-		private sealed partial class av {
+		private sealed partial class BowlerHeaderTemplate {
 			/// <summary>
 			/// Builds the header row of the bowling table; the column widths are fixed, so they
 			/// must stay in step with the widths used by the rows below it.

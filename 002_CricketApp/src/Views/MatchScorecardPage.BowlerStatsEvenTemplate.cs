@@ -5,7 +5,7 @@ namespace Cricket.App.Views
 {
     public partial class MatchScorecardPage : ContentPage
     {
-        private sealed partial class ay
+        private sealed partial class BowlerStatsEvenTemplate
         {
             internal object[] parentValues;
 

@@ -5,7 +5,7 @@ namespace Cricket.App.Views
 {
 	public partial class MatchScorecardPage : ContentPage
 	{
-		sealed partial class aw
+		sealed partial class BatterStatsEvenTemplate
 		{
 			internal object[] parentValues;
 
