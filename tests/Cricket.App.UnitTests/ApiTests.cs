@@ -9,7 +9,7 @@ using Xunit;
 namespace Cricket.App.UnitTests
 {
     /// <summary>
-    /// L1 to L8: the client's calls as Startup registers them, against the stand-in server, then
+    /// The client's calls as Startup registers them, against the stand-in server, then
     /// the rules they rest on, through the client's own classes on canned replies.
     /// </summary>
     public class ApiTests : IClassFixture<StandIn>

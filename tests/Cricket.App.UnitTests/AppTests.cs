@@ -8,7 +8,7 @@ using Xunit;
 namespace Cricket.App.UnitTests
 {
     /// <summary>
-    /// A1 to A12: the app started through MainActivity on the stand-in phone, against the
+    /// The app started through MainActivity on the stand-in phone, against the
     /// stand-in server, driven as a user drives it.
     /// </summary>
     public class AppTests : IClassFixture<StandIn>, IDisposable
