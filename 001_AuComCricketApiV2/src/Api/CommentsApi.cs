@@ -37,9 +37,8 @@ namespace Au.Com.Cricket.ApiV2.Api
             builder.Append("format=json&jsconfig=eccn");
             using (var httpRequest = new HttpRequestMessage())
             {
-                var url = builder.ToString();
                 httpRequest.Method = new HttpMethod("GET");
-                httpRequest.RequestUri = new Uri(url, UriKind.RelativeOrAbsolute);
+                httpRequest.RequestUri = new Uri(builder.ToString(), UriKind.RelativeOrAbsolute);
                 Settings.Instance.SetDefaultHeaders(httpRequest);
                 // Returned inside the using block, so the request message is disposed only after
                 // the send completes.

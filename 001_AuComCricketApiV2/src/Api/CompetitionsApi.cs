@@ -32,9 +32,8 @@ namespace Au.Com.Cricket.ApiV2.Api
             builder.Append("format=json&jsconfig=eccn");
             using (var httpRequest = new HttpRequestMessage())
             {
-                var url = builder.ToString();
                 httpRequest.Method = new HttpMethod("GET");
-                httpRequest.RequestUri = new Uri(url, UriKind.RelativeOrAbsolute);
+                httpRequest.RequestUri = new Uri(builder.ToString(), UriKind.RelativeOrAbsolute);
                 Settings.Instance.SetDefaultHeaders(httpRequest);
                 var response = await _apiClient.SendAsync<CompetitionsResponse>(httpRequest, token).ConfigureAwait(false);
                 if (!response.ResponseError)
@@ -89,9 +88,8 @@ namespace Au.Com.Cricket.ApiV2.Api
             builder.Append("format=json&jsconfig=eccn");
             using (var httpRequest = new HttpRequestMessage())
             {
-                var url = builder.ToString();
                 httpRequest.Method = new HttpMethod("GET");
-                httpRequest.RequestUri = new Uri(url, UriKind.RelativeOrAbsolute);
+                httpRequest.RequestUri = new Uri(builder.ToString(), UriKind.RelativeOrAbsolute);
                 Settings.Instance.SetDefaultHeaders(httpRequest);
                 var response = await _apiClient.SendAsync<CompetitionResponse>(httpRequest, token).ConfigureAwait(false);
                 if (!response.ResponseError)

@@ -59,9 +59,7 @@ namespace Au.Com.Cricket.ApiV2.Api
       // Headers are applied after the address is built and before sending.
       Settings.Instance.SetDefaultHeaders(httpRequest);
 
-      var response = await _apiClient.SendAsync<FixturesResponse>(httpRequest, token).ConfigureAwait(false);
-
-      return response;
+      return await _apiClient.SendAsync<FixturesResponse>(httpRequest, token).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -90,9 +88,7 @@ namespace Au.Com.Cricket.ApiV2.Api
       // Without this call the request goes out with none of the default headers.
       Settings.Instance.SetDefaultHeaders(httpRequest);
 
-      var response = await _apiClient.SendAsync<SummaryResponse>(httpRequest, token).ConfigureAwait(false);
-
-      return response;
+      return await _apiClient.SendAsync<SummaryResponse>(httpRequest, token).ConfigureAwait(false);
     }
   }
 }

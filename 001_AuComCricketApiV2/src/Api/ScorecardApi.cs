@@ -55,9 +55,7 @@ namespace Au.Com.Cricket.ApiV2.Api
       Settings.Instance.SetDefaultHeaders(httpRequest);
 
       // Deserialising and any failure handling are left to the injected client.
-      var response = await _apiClient.SendAsync<ScorecardResponse>(httpRequest, token).ConfigureAwait(false);
-
-      return response;
+      return await _apiClient.SendAsync<ScorecardResponse>(httpRequest, token).ConfigureAwait(false);
     }
   }
 }

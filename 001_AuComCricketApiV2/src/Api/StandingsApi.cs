@@ -53,9 +53,7 @@ namespace Au.Com.Cricket.ApiV2.Api
       Settings.Instance.SetDefaultHeaders(httpRequest);
 
       // Reading and typing the response body is done by the injected client.
-      var response = await _apiClient.SendAsync<StandingsResponse>(httpRequest, token).ConfigureAwait(false);
-
-      return response;
+      return await _apiClient.SendAsync<StandingsResponse>(httpRequest, token).ConfigureAwait(false);
     }
   }
 }

@@ -17,11 +17,7 @@ namespace Au.Com.Cricket.ApiV2.Client
         public ApiClient(HttpClient httpClient)
         {
             _httpClient = httpClient;
-            _settings = new Lazy<JsonSerializerSettings>(() =>
-            {
-                var settings = new JsonSerializerSettings();
-                return settings;
-            });
+            _settings = new Lazy<JsonSerializerSettings>(() => new JsonSerializerSettings());
         }
 
         /// <summary>

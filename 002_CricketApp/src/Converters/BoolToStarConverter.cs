@@ -18,9 +18,7 @@ namespace Cricket.App.Converters
             }
 
             // A null or non-bool value throws here.
-            var b = (bool)value;
-
-            return b ? "*" : string.Empty;
+            return (bool)value ? "*" : string.Empty;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

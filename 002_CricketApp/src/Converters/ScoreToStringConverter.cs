@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Text;
 using Cricket.App.ViewModels.Items;
 using Xamarin.Forms;
 
@@ -19,17 +18,11 @@ namespace Cricket.App.Converters
 
             // The cast throws unless the bound value is an IEnumerable<ScoreViewModel>.
             var output = ((IEnumerable<ScoreViewModel>) value).Select(s =>
-            {
-                var result = new StringBuilder();
-
                 // A side that is all out (10 wickets) shows runs only, e.g. "245
                 // <small>(50)</small>"; otherwise "180-6 <small>(20)</small>".
-                result.Append(s.Wickets == 10
+                s.Wickets == 10
                     ? $"{s.Runs} <small>({s.Overs})</small>"
                     : $"{s.Runs}-{s.Wickets} <small>({s.Overs})</small>");
-
-                return result.ToString();
-            });
 
             // Innings are joined with " & ".
             return string.Join(" & ", output);
