@@ -82,20 +82,20 @@ namespace Cricket.App.ViewModels
 
             // With no selection yet, the first innings is shown. SingleOrDefault throws if two
             // innings share a number.
-            var batterStatsViewModels =
+            var inning =
                 inningNumber == null
                     ? scorecard.Innings?.FirstOrDefault()
                     : scorecard.Innings?.SingleOrDefault(x => x.InningNumber.Equals(inningNumber.Value));
 
             // An unknown innings number, or no innings list, gives an empty list, so the view ends
             // up with no rows.
-            if (batterStatsViewModels == null)
+            if (inning == null)
             {
                 return items;
             }
 
             items.Add(BlankViewModel.Six);
-            items.Add(new InningHeaderViewModel(batterStatsViewModels.Name, batterStatsViewModels));
+            items.Add(new InningHeaderViewModel(inning.Name, inning));
 
             // The progress row only appears while the match page needs periodic refresh, which
             // matches the Start/Stop in UpdateItems.
@@ -105,12 +105,10 @@ namespace Cricket.App.ViewModels
             }
 
             items.Add(new TitleHeaderViewModel("Batting"));
-            InningBattingStatsViewModel battingStats = new InningBattingStatsViewModel(batterStatsViewModels);
-            items.Add(battingStats);
+            items.Add(new InningBattingStatsViewModel(inning));
 
             items.Add(new TitleHeaderViewModel("Bowling"));
-            InningBowlingStatsViewModel inningBowlingStatsViewModel = new InningBowlingStatsViewModel(batterStatsViewModels);
-            items.Add(inningBowlingStatsViewModel);
+            items.Add(new InningBowlingStatsViewModel(inning));
 
             items.Add(BlankViewModel.Six);
 

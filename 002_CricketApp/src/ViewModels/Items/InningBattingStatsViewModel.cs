@@ -9,13 +9,13 @@ namespace Cricket.App.ViewModels.Items
     /// </summary>
     public class InningBattingStatsViewModel : BaseViewModel
     {
-        public InningBattingStatsViewModel(InningViewModel batterStatsViewModels)
+        public InningBattingStatsViewModel(InningViewModel inning)
         {
             // Copies the batters into a new collection, so later changes to the innings list are
             // not reflected here.
-            Batters = new ObservableCollection<BatterStatsViewModel>(batterStatsViewModels.Batting);
-            Extras = new ExtrasViewModel(batterStatsViewModels);
-            Score = batterStatsViewModels.Score;
+            Batters = new ObservableCollection<BatterStatsViewModel>(inning.Batting);
+            Extras = new ExtrasViewModel(inning);
+            Score = inning.Score;
         }
 
         public ObservableCollection<BatterStatsViewModel> Batters { get; set; }
