@@ -19,9 +19,8 @@ namespace Cricket.App.Views
 				gdGrid.Padding = (Thickness)FindResource("ItemPadding");
 				gdGrid.BackgroundColor = (Color)FindResource("BackgroundColor");
 
-				// "28" parses to an absolute 28-unit width, and the fallback gives the same value
-				// if the conversion yields no GridLength. The four stat columns share this width.
-				GridLength batterFieldWidth = new GridLengthTypeConverter().ConvertFromInvariantString("28") as GridLength? ?? new GridLength(28);
+				// The four stat columns share this absolute 28-unit width.
+				GridLength batterFieldWidth = new GridLength(28);
 				// With no Width given, this column is star-sized and takes whatever the fixed
 				// columns leave, so long names shrink it rather than the stat columns.
 				gdGrid.ColumnDefinitions.Add(new ColumnDefinition());
@@ -30,7 +29,7 @@ namespace Cricket.App.Views
 				gdGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = batterFieldWidth });
 				gdGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = batterFieldWidth });
 				// Strike rate gets 44 units rather than 28 because it carries two decimals.
-				gdGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLengthTypeConverter().ConvertFromInvariantString("44") as GridLength? ?? new GridLength(44) });
+				gdGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(44) });
 
 				// Col0
 				var stvrBatterCol = new StackLayout();
@@ -41,8 +40,8 @@ namespace Cricket.App.Views
 				stvrBatterCol.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
 
 				var lblBatter = new Label();
-				lblBatter.SetValue(Label.FontAttributesProperty, new FontAttributesConverter().ConvertFromInvariantString("Bold"));
-				lblBatter.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Default"));
+				lblBatter.SetValue(Label.FontAttributesProperty, FontAttributes.Bold);
+				lblBatter.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Default, typeof(Label)));
 				lblBatter.SetBinding(Label.TextProperty, new Xamarin.Forms.Binding {
 					Path = "Name"
 				});
@@ -79,7 +78,7 @@ namespace Cricket.App.Views
 				stvrBatterCol.Children.Add(lblBatter);
 
 				var lblHowOut = new Label();
-				lblHowOut.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Micro"));
+				lblHowOut.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Micro, typeof(Label)));
 				// Visibility comes from a converter on the same HowOut string that supplies the
 				// text, so the label's space depends on that value.
 				lblHowOut.SetBinding(VisualElement.IsVisibleProperty, new Xamarin.Forms.Binding {
@@ -103,9 +102,9 @@ namespace Cricket.App.Views
 				// Col1
 				var lblRuns = new Label();
 				lblRuns.SetValue(Grid.ColumnProperty, 1);
-				lblRuns.SetValue(Label.FontAttributesProperty, new FontAttributesConverter().ConvertFromInvariantString("Bold"));
-				lblRuns.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Default"));
-				lblRuns.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+				lblRuns.SetValue(Label.FontAttributesProperty, FontAttributes.Bold);
+				lblRuns.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Default, typeof(Label)));
+				lblRuns.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.Center);
 				lblRuns.SetBinding(Label.TextProperty, new Xamarin.Forms.Binding {
 					Path = "Runs"
 				});
@@ -115,14 +114,14 @@ namespace Cricket.App.Views
 					Path = "IsBatting"
 				});
 
-				lblRuns.SetValue(Label.VerticalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+				lblRuns.SetValue(Label.VerticalTextAlignmentProperty, TextAlignment.Center);
 				gdGrid.Children.Add(lblRuns);
 
 				// Col2
 				var lblBalls = new Label();
 				lblBalls.SetValue(Grid.ColumnProperty, 2);
-				lblBalls.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Default"));
-				lblBalls.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+				lblBalls.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Default, typeof(Label)));
+				lblBalls.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.Center);
 				lblBalls.SetBinding(Label.TextProperty, new Xamarin.Forms.Binding {
 					Path = "Balls"
 				});
@@ -132,14 +131,14 @@ namespace Cricket.App.Views
 					Path = "IsBatting"
 				});
 
-				lblBalls.SetValue(Label.VerticalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+				lblBalls.SetValue(Label.VerticalTextAlignmentProperty, TextAlignment.Center);
 				gdGrid.Children.Add(lblBalls);
 
 				// Col3
 				var lblFours = new Label();
 				lblFours.SetValue(Grid.ColumnProperty, 3);
-				lblFours.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Default"));
-				lblFours.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+				lblFours.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Default, typeof(Label)));
+				lblFours.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.Center);
 				lblFours.SetBinding(Label.TextProperty, new Xamarin.Forms.Binding {
 					Path = "Fours"
 				});
@@ -149,14 +148,14 @@ namespace Cricket.App.Views
 					Path = "IsBatting"
 				});
 
-				lblFours.SetValue(Label.VerticalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+				lblFours.SetValue(Label.VerticalTextAlignmentProperty, TextAlignment.Center);
 				gdGrid.Children.Add(lblFours);
 
 				// Col4
 				var lblSixes = new Label();
 				lblSixes.SetValue(Grid.ColumnProperty, 4);
-				lblSixes.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Default"));
-				lblSixes.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+				lblSixes.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Default, typeof(Label)));
+				lblSixes.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.Center);
 				lblSixes.SetBinding(Label.TextProperty, new Xamarin.Forms.Binding {
 					Path = "Sixes"
 				});
@@ -166,16 +165,16 @@ namespace Cricket.App.Views
 					Path = "IsBatting"
 				});
 
-				lblSixes.SetValue(Label.VerticalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+				lblSixes.SetValue(Label.VerticalTextAlignmentProperty, TextAlignment.Center);
 				gdGrid.Children.Add(lblSixes);
 
 				// Col5
 				var lblStrikeRate = new Label();
 				lblStrikeRate.SetValue(Grid.ColumnProperty, 5);
-				lblStrikeRate.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Default"));
+				lblStrikeRate.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Default, typeof(Label)));
 				// End alignment keeps the decimals of the strike rate lined up on the right edge
 				// of the row.
-				lblStrikeRate.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("End"));
+				lblStrikeRate.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.End);
 				// FloatWith2DpConverter turns the strike rate into text with two decimal places.
 				lblStrikeRate.SetBinding(Label.TextProperty, new Xamarin.Forms.Binding {
 					Converter = (IValueConverter)FindResource("FloatWith2DpConverter"),
@@ -187,7 +186,7 @@ namespace Cricket.App.Views
 					Path = "IsBatting"
 				});
 
-				lblStrikeRate.SetValue(Label.VerticalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+				lblStrikeRate.SetValue(Label.VerticalTextAlignmentProperty, TextAlignment.Center);
 				gdGrid.Children.Add(lblStrikeRate);
 
 				return gdGrid;

@@ -6,7 +6,7 @@ using Cricket.App.ViewModels;
 using Cricket.App.ViewModels.Items;
 
 namespace Cricket.App.Views {
-    public partial class SeriesPage : global::Xamarin.Forms.ContentPage {
+    public partial class SeriesPage : ContentPage {
         
         public SeriesPageViewModel PageViewModel { get; }
 
@@ -37,7 +37,7 @@ namespace Cricket.App.Views {
                 if (collectionView.SelectedItem is SeriesViewModel item)
                 {
                     // Selection is cleared only after navigation completes.
-                    await Cricket.App.ViewModels.BaseViewModel.NavigateAsync($"MatchesTabPage?seriesId={item.Id}");
+                    await BaseViewModel.NavigateAsync($"MatchesTabPage?seriesId={item.Id}");
                 }
 
                 // Un-select the item
