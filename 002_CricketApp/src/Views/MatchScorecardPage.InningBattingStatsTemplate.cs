@@ -32,13 +32,13 @@ namespace Cricket.App.Views
         header.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(28.0) });
         header.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(28.0) });
         header.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(44.0) });
-        header.Children.Add((View) this.CreateHeaderLabel("Player", 0, new TextAlignment?()));
-        header.Children.Add((View) this.CreateHeaderLabel("R", 1, new TextAlignment?(TextAlignment.Center)));
-        header.Children.Add((View) this.CreateHeaderLabel("B", 2, new TextAlignment?(TextAlignment.Center)));
-        header.Children.Add((View) this.CreateHeaderLabel("4's", 3, new TextAlignment?(TextAlignment.Center)));
-        header.Children.Add((View) this.CreateHeaderLabel("6's", 4, new TextAlignment?(TextAlignment.Center)));
-        header.Children.Add((View) this.CreateHeaderLabel("S/R", 5, new TextAlignment?(TextAlignment.End)));
-        content.Children.Add((View) header);
+        header.Children.Add(this.CreateHeaderLabel("Player", 0, null));
+        header.Children.Add(this.CreateHeaderLabel("R", 1, TextAlignment.Center));
+        header.Children.Add(this.CreateHeaderLabel("B", 2, TextAlignment.Center));
+        header.Children.Add(this.CreateHeaderLabel("4's", 3, TextAlignment.Center));
+        header.Children.Add(this.CreateHeaderLabel("6's", 4, TextAlignment.Center));
+        header.Children.Add(this.CreateHeaderLabel("S/R", 5, TextAlignment.End));
+        content.Children.Add(header);
 
         StackLayout batters = new StackLayout();
         // The selector is a dynamic resource, so a later change to that key in the resource tree
@@ -48,7 +48,7 @@ namespace Cricket.App.Views
         // Zero spacing lets the alternating row backgrounds butt against each other with no gaps
         // between them.
         batters.Spacing = 0.0;
-        content.Children.Add((View) batters);
+        content.Children.Add(batters);
 
         Grid extrasGrid = new Grid();
         extrasGrid.Margin = (Thickness) this.FindStaticResource("ItemPadding");
@@ -57,12 +57,12 @@ namespace Cricket.App.Views
         // figures begin at the same x position.
         extrasGrid.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(170.0) });
         StackLayout extrasStack = new StackLayout();
-        Grid.SetColumn((BindableObject) extrasStack, 0);
+        Grid.SetColumn(extrasStack, 0);
         Label extrasTitle = new Label();
         extrasTitle.FontAttributes = FontAttributes.Bold;
         extrasTitle.FontSize = Device.GetNamedSize(NamedSize.Default, typeof (Label));
         extrasTitle.Text = "Extras";
-        extrasStack.Children.Add((View) extrasTitle);
+        extrasStack.Children.Add(extrasTitle);
         Label extrasDetail = new Label();
         extrasDetail.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof (Label));
         extrasDetail.TextColor = (Color) this.FindStaticResource("GrayColor");
@@ -81,29 +81,29 @@ namespace Cricket.App.Views
         extrasText.Spans.Add(new Span() { Text = "LB " });
         extrasText.Spans.Add(this.CreateBoundSpan(new Binding("Extras.LegByes")));
         extrasDetail.FormattedText = extrasText;
-        extrasStack.Children.Add((View) extrasDetail);
-        extrasGrid.Children.Add((View) extrasStack);
+        extrasStack.Children.Add(extrasDetail);
+        extrasGrid.Children.Add(extrasStack);
         Label extrasRuns = new Label();
-        Grid.SetColumn((BindableObject) extrasRuns, 1);
+        Grid.SetColumn(extrasRuns, 1);
         extrasRuns.FontAttributes = FontAttributes.Bold;
         extrasRuns.FontSize = Device.GetNamedSize(NamedSize.Default, typeof (Label));
         extrasRuns.HorizontalTextAlignment = TextAlignment.Start;
         extrasRuns.SetBinding(Label.TextProperty, "Extras.Runs");
-        extrasGrid.Children.Add((View) extrasRuns);
-        content.Children.Add((View) extrasGrid);
+        extrasGrid.Children.Add(extrasRuns);
+        content.Children.Add(extrasGrid);
 
         Grid totalGrid = new Grid();
         totalGrid.Margin = (Thickness) this.FindStaticResource("ContentPadding");
         totalGrid.ColumnDefinitions.Add(new ColumnDefinition());
         totalGrid.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(170.0) });
         Label totalTitle = new Label();
-        Grid.SetColumn((BindableObject) totalTitle, 0);
+        Grid.SetColumn(totalTitle, 0);
         totalTitle.FontAttributes = FontAttributes.Bold;
         totalTitle.FontSize = Device.GetNamedSize(NamedSize.Default, typeof (Label));
         totalTitle.Text = "Total";
-        totalGrid.Children.Add((View) totalTitle);
+        totalGrid.Children.Add(totalTitle);
         Label totalScore = new Label();
-        Grid.SetColumn((BindableObject) totalScore, 1);
+        Grid.SetColumn(totalScore, 1);
         totalScore.FontAttributes = FontAttributes.Bold;
         totalScore.FontSize = Device.GetNamedSize(NamedSize.Default, typeof (Label));
         totalScore.HorizontalTextAlignment = TextAlignment.Start;
@@ -117,12 +117,12 @@ namespace Cricket.App.Views
         totalText.Spans.Add(this.CreateBoundSpan(new Binding("Score.Overs", converter: (IValueConverter) this.FindStaticResource("FloatWith1DpConverter"))));
         totalText.Spans.Add(new Span() { Text = ")" });
         totalScore.FormattedText = totalText;
-        totalGrid.Children.Add((View) totalScore);
-        content.Children.Add((View) totalGrid);
+        totalGrid.Children.Add(totalScore);
+        content.Children.Add(totalGrid);
 
-        card.Content = (View) content;
-        root.Children.Add((View) card);
-        return (object) root;
+        card.Content = content;
+        root.Children.Add(card);
+        return root;
       }
 
       /// <summary>
@@ -132,7 +132,7 @@ namespace Cricket.App.Views
       private Label CreateHeaderLabel(string text, int column, TextAlignment? alignment)
       {
         Label label = new Label();
-        Grid.SetColumn((BindableObject) label, column);
+        Grid.SetColumn(label, column);
         label.FontAttributes = FontAttributes.Bold;
         label.FontSize = Device.GetNamedSize(NamedSize.Default, typeof (Label));
         if (alignment.HasValue)
@@ -145,7 +145,7 @@ namespace Cricket.App.Views
       private Span CreateBoundSpan(Binding binding)
       {
         Span span = new Span();
-        span.SetBinding(Span.TextProperty, (BindingBase) binding);
+        span.SetBinding(Span.TextProperty, binding);
         return span;
       }
 
